@@ -15,7 +15,7 @@ public class AdManager : MonoBehaviour {
 	public string ios_interstitial = "YOUR_IOS_INTERSTITIAL_ID";
 	public string android_reward;
 	public string ios_reward;
-    private AdManager instance;
+    private static AdManager instance;
     private InterstitialAd interstitial;
     private BannerView bannerView;
     private RewardBasedVideoAd rewardBasedVideo;

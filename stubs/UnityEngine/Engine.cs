@@ -30,12 +30,14 @@ namespace UnityEngine {
             Input.keys = keys ?? new KeyCode[0];
             Input.touches = touches ?? new Touch[0];
             Time.frameCount++;
+            // A coroutine started in this frame takes its next step in the next.
+            var routines = coroutines.ToList();
             foreach (var behaviour in live().SelectMany(behaviours).Where(b => !b.started)) {
                 behaviour.started = true;
                 send(behaviour, "Start");
             }
             live().ForEach(o => send(o, "Update"));
-            foreach (var c in coroutines.ToList()) {
+            foreach (var c in routines) {
                 if (c.owner.destroyed || !c.routine.MoveNext()) {
                     coroutines.Remove(c);
                 }

@@ -25,7 +25,8 @@ namespace UnityEngine {
 
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
 
-        public static T FindObjectOfType<T>() => GameObject.all.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        public static T[] FindObjectsOfType<T>() => GameObject.all.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().ToArray();
+        public static T FindObjectOfType<T>() => FindObjectsOfType<T>().FirstOrDefault();
 
         // A copy with its own copies of the components; Awake runs on it at once. The copy is
         // active, since the example keeps its prefabs inactive.

@@ -28,7 +28,7 @@ public static class Program {
     }
 
     // Ninja and Zombie have the same fields.
-    static void character<T>(string name, GameObject rightTap) where T : MonoBehaviour, new() {
+    static void character<T>(string name, GameObject leftTap, GameObject rightTap) where T : MonoBehaviour, new() {
         var o = place(name, 0, 2.5f, 0.8f, 0.8f);
         o.AddComponent<Collider2D>();
         dynamic character = o.AddComponent<T>();
@@ -41,8 +41,8 @@ public static class Program {
         return new Sound { name = name, clip = new AudioClip { name = name, length = length }, volume = 1, pitch = 1, loop = loop };
     }
 
-    // Sizes: the screen is 5.625 x 10 units. An obstacle (1 x 1) against a character's wall hits
-    // it (0.8 x 0.8, 0.9 from its two walls), the other wall is safe, and coins lie on its spots.
+    // Sizes: the screen is 5.625 x 10 units. An obstacle (1 x 1) on a character's wall hits it
+    // (0.8 x 0.8, 0.9 in from either wall), the other wall is safe, and coins lie on its spots.
     public static void placeScenes() {
         Screen.width = 1080;
         Screen.height = 1920;
@@ -92,8 +92,8 @@ public static class Program {
             right.collectorPadding = 0.9f;
             leftTap = place("LeftTap");
             var rightTap = place("RightTap");
-            character<NinjaController>("Ninja", rightTap);
-            character<Zombie>("Zombie", rightTap);
+            character<NinjaController>("Ninja", leftTap, rightTap);
+            character<Zombie>("Zombie", leftTap, rightTap);
             place("Fading").AddComponent<Fading>();
         };
         Engine.scenes["GameOver"] = () => {
@@ -156,7 +156,7 @@ public static class Program {
                     }
                     break;
                 // The buttons act only in the scenes that hold them.
-                case "play" when scene() != "Game" && scene() != "Flash":
+                case "play" when scene() == "Menu" || scene() == "GameOver":
                     SceneManager.LoadScene("Game");
                     Engine.frame();
                     break;

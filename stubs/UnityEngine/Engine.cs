@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine (not Unity's code): the host's side, which Unity and the scene
-// files are in the game. The example and the tests give a builder for each scene, start a fresh
-// world at the first scene and run frames with given keys or touches.
+// Stand-in for the Unity engine (not Unity's code): the host's side, the part that Unity and the
+// scene files play in the game. The example and the tests give a builder for each scene, start a
+// fresh world at the first scene and run frames with given keys or touches.
 using System;
 using System.Collections;
 using System.Collections.Generic;

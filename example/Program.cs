@@ -104,6 +104,17 @@ public static class Program {
 
     static string scene() => SceneManager.GetActiveScene().name;
 
+    // A touch begins at screen x for one frame.
+    public static void tap(float x) {
+        Engine.frame(touches: new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(x, 0) } });
+    }
+
+    // A button that loads a scene; the load comes at the end of the frame.
+    public static void load(string scene) {
+        SceneManager.LoadScene(scene);
+        Engine.frame();
+    }
+
     // The heights of a spawner's obstacles and coins, oldest first.
     static string side(string spawner) {
         string obstacles = "", coins = "";
@@ -148,7 +159,7 @@ public static class Program {
                     Engine.frame(new[] { KeyCode.D });
                     break;
                 case "tap":
-                    Engine.frame(touches: new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(float.Parse(words[1]), 0) } });
+                    tap(float.Parse(words[1]));
                     break;
                 case "wait":
                     for (int i = int.Parse(words[1]); i > 0; i--) {
@@ -157,12 +168,10 @@ public static class Program {
                     break;
                 // The buttons act only in the scenes that hold them.
                 case "play" when scene() == "Menu" || scene() == "GameOver":
-                    SceneManager.LoadScene("Game");
-                    Engine.frame();
+                    load("Game");
                     break;
                 case "menu" when scene() == "GameOver":
-                    SceneManager.LoadScene("Menu");
-                    Engine.frame();
+                    load("Menu");
                     break;
                 case "mute" when scene() == "Menu":
                     AudioManager.instance.mute();

@@ -25,7 +25,7 @@ public class JobTests {
         Assert.Equal(audio.sounds.Length, audio.sounds.Select(s => s.source).Distinct().Count());
         Assert.All(audio.sounds, s => Assert.Same(s.clip, s.source.clip));
         Assert.True(audio.sounds.Single(s => s.name == "theme").source.loop);
-        Play.load("Game");
+        Program.load("Game");
         Assert.Same(audio, Object.FindObjectOfType<AudioManager>());
         Play.said();
         audio.mute();
@@ -38,8 +38,8 @@ public class JobTests {
     [Fact]
     public void oneAdManagerSurvivesLoadsAndShowsItsPreloadedInterstitial() {
         Play.toMenu();
-        Play.load("Game");
-        Play.load("Menu");
+        Program.load("Game");
+        Program.load("Menu");
         var ads = Assert.Single(Object.FindObjectsOfType<AdManager>());
         Play.said();
         ads.showInterstitial();
@@ -94,13 +94,13 @@ public class JobTests {
         Assert.False(hint.activeSelf);
         // Only the first jump hides the hints.
         hint.SetActive(true);
-        Play.tap(200);
+        Program.tap(200);
         Assert.Equal(-1.9125f, Play.x("Ninja"), 4);
         Assert.True(hint.activeSelf);
         Assert.Equal(0.9f, Play.x("Zombie"), 4);
         Play.key(KeyCode.D);
         Assert.Equal(1.9125f, Play.x("Zombie"), 4);
-        Play.tap(900);
+        Program.tap(900);
         Assert.Equal(0.9f, Play.x("Zombie"), 4);
         Assert.Equal(-1.9125f, Play.x("Ninja"), 4);
         Assert.Equal("audio: play jumpninja\naudio: play jumpzombie\naudio: play jumpzombie\n", Play.said());
@@ -187,7 +187,7 @@ public class JobTests {
     public void gameOverHidesTheBannerAndShowsTheInterstitialInItsTurn() {
         Play.toMenu();
         for (int game = 1; game <= 3; game++) {
-            Play.load("Game");
+            Program.load("Game");
             string started = Play.said();
             string over = Play.until("scene: GameOver");
             Assert.Equal(game == 3, started.Contains("ads: banner shown"));

@@ -32,7 +32,7 @@ static class Play {
 
     public static void toGame() {
         toMenu();
-        load("Game");
+        Program.load("Game");
     }
 
     public static void frames(int count) {
@@ -42,12 +42,6 @@ static class Play {
     }
 
     public static void key(KeyCode key) => Engine.frame(new[] { key });
-    public static void tap(float x) => Engine.frame(touches: new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(x, 0) } });
-
-    public static void load(string scene) {
-        SceneManager.LoadScene(scene);
-        Engine.frame();
-    }
 
     public static string scene => SceneManager.GetActiveScene().name;
     public static T find<T>(string name) => GameObject.Find(name).GetComponent<T>();

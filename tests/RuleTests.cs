@@ -43,8 +43,8 @@ public class RuleTests {
         audio.Pause("footstep");
         audio.Play("footstep");
         Assert.Equal("audio: play footstep\n", Play.said());
-        Play.load("Game");
-        Play.load("Menu");
+        Program.load("Game");
+        Program.load("Menu");
         Play.frames(1);
         Assert.Same(audio, Assert.Single(Object.FindObjectsOfType<AudioManager>()));
         Assert.DoesNotContain("theme", Play.said());

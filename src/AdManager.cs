@@ -56,6 +56,10 @@ public class AdManager : MonoBehaviour {
     void RequestBanner() {
 		string adId = android_banner;
 
+		// The last banner is destroyed before its place is taken, so views don't pile up.
+		if (bannerView != null) {
+			bannerView.Destroy();
+		}
 		bannerView = new BannerView(adId, AdSize.SmartBanner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);

@@ -18,7 +18,8 @@ public class RuleTests {
             printed.Add(Play.said());
         }
         string both = "ads: interstitial shown\nads: banner shown\n";
-        Assert.Equal(new[] { "", "", both, "", both }, printed);
+        // The second banner replaces the first.
+        Assert.Equal(new[] { "", "", both, "", "ads: interstitial shown\nads: banner destroyed\nads: banner shown\n" }, printed);
         ads.hideBanner();
         Assert.Equal("ads: banner hidden\n", Play.said());
         ads.removeAds();

@@ -39,6 +39,7 @@ namespace GoogleMobileAds.Api {
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
         public void LoadAd(AdRequest request) => Console.WriteLine("ads: banner shown");
         public void Hide() => Console.WriteLine("ads: banner hidden");
+        public void Destroy() => Console.WriteLine("ads: banner destroyed");
     }
 
     // AdManager only declares a field of this type.

@@ -9,7 +9,7 @@ public class NinjaController : MonoBehaviour {
     private int firstCount = 0;
     public float leftPadding;
     public float rightPadding;
-    private Boundries boud;
+    private Boundries bound;
     public GameObject leftTap;
     public GameObject rightTap;
 
@@ -19,10 +19,10 @@ public class NinjaController : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
-        boud = GameObject.Find("Support").GetComponent<Boundries>();
+        bound = GameObject.Find("Support").GetComponent<Boundries>();
         // The left spot needs Boundries to have set leftBound already. The right spot sits
         // rightPadding left of world x 0, so this character stays left of centre.
-        positionLeft = boud.leftBound+leftPadding;
+        positionLeft = bound.leftBound+leftPadding;
         positionRight = 0- rightPadding;
         // inRight starts true, so this first jump puts it on the left spot.
         jump();

@@ -9,7 +9,7 @@ public class Zombie : MonoBehaviour {
 	public float leftPadding;
     public float rightPadding;
     private int firstCount=0;
-	private Boundries boud;
+	private Boundries bound;
 	public GameObject leftTap;
 	public GameObject rightTap;
 
@@ -19,11 +19,11 @@ public class Zombie : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
-		boud = GameObject.Find ("Support").GetComponent<Boundries> ();
+		bound = GameObject.Find ("Support").GetComponent<Boundries> ();
 		// The left spot is leftPadding right of world x 0, so this character stays right of
 		// centre. The right spot needs Boundries to have set rightBound already.
 		positionLeft = leftPadding;
-		positionRight = boud.rightBound -rightPadding;
+		positionRight = bound.rightBound -rightPadding;
 		// inRight starts true, so this first jump puts it on the left spot, unrotated.
 		jump ();
 	}

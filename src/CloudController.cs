@@ -54,12 +54,12 @@ public class CloudController : MonoBehaviour {
 			callBackCloud2 ();}
 		));
 	}
-	private void ev(){
+	private void resetCloud0(){
 		cloud_0.transform.position = new Vector3 (bound.leftBound- cloud_0.GetComponent<Renderer> ().bounds.size.x, cloud_0.transform.position.y, cloud_0.transform.position.z);
 		callBackCloud0 ();
 	}
 
-	private void ew(){
+	private void resetCloud2(){
 		cloud_2.transform.position = new Vector3 (bound.rightBound + cloud_2.GetComponent<Renderer> ().bounds.size.x, cloud_2.transform.position.y, cloud_2.transform.position.z);
 		callBackCloud2 ();
 	}

@@ -43,8 +43,7 @@ public class AdManager : MonoBehaviour {
     }
 
     void initialize() {
-		string appId = android_appId;
-        MobileAds.Initialize(appId);
+        MobileAds.Initialize(android_appId);
     }
 
     public void removeAds() {
@@ -54,21 +53,18 @@ public class AdManager : MonoBehaviour {
     }
 
     void RequestBanner() {
-		string adId = android_banner;
-
 		// The last banner is destroyed before its place is taken, so views don't pile up.
 		if (bannerView != null) {
 			bannerView.Destroy();
 		}
-		bannerView = new BannerView(adId, AdSize.SmartBanner, AdPosition.Bottom);
+		bannerView = new BannerView(android_banner, AdSize.SmartBanner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
 
 	}
 
     void RequestInterstitial() {
-		string adId = android_interstitial;
-        interstitial = new InterstitialAd(adId);
+        interstitial = new InterstitialAd(android_interstitial);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
 

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One short test a job of the design, through the example's scenes.
+// One short test for each thing the game does, through the example's scenes.
 public class JobTests {
     [Fact]
     public void splashOpensTheMenuAfterTimeLeft() {
